@@ -13,6 +13,8 @@ public class Loaddatajson : MonoBehaviour
 	
 	public List<object> socorelist;
 	public GameObject showads;
+	public string urlcheck = "http://google.com";
+	public string urladgame = "http://203.0.113.40/adgame.txt";
 	
 	private string jsondata;
 	private string urlimg;
@@ -36,7 +38,7 @@ public class Loaddatajson : MonoBehaviour
 	
 	IEnumerator checkInternetConnection ()
 	{
-		WWW www = new WWW ("http://google.com");
+		WWW www = new WWW (urlcheck);
 		yield return www;
 		if (www.error != null) {
 			showads.SetActive (false);
@@ -79,7 +81,7 @@ public class Loaddatajson : MonoBehaviour
 	
 	IEnumerator Check ()
 	{
-		WWW w = new WWW ("http://203.0.113.40/adgame.txt");
+		WWW w = new WWW (urladgame);
 		yield return w;
 		if (w.error != null) {
 			Debug.Log ("Error .. " + w.error);        

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameManagerBehavior : MonoBehaviour {
+	public bool gameOver = false;
+	public int health;
+}
