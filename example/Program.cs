@@ -44,13 +44,13 @@ public class Program {
 		}
 	}
 
-	// Fills each public Button, GameObject and AudioSource field, as the inspector does.
+	// Fills each public Button, GameObject and AudioSource field as the inspector does.
 	static GameObject Make (string name, params Type[] scripts) {
 		var o = new GameObject (name);
 		foreach (var script in scripts) {
 			var component = o.AddComponent (script);
 			foreach (var field in script.GetFields (BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
-				if (field.FieldType == typeof (Button) || field.FieldType == typeof (GameObject) || field.FieldType == typeof (AudioSource)) {
+				if (field.FieldType.IsSubclassOf (typeof (UnityEngine.Object))) {
 					field.SetValue (component, Part (field.Name, field.FieldType));
 				}
 			}

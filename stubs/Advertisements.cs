@@ -12,7 +12,7 @@ namespace UnityEngine.Advertisements {
 		// How the next ad ends; null: no ad on offer. The example and the tests set it.
 		public static ShowResult? nextResult = ShowResult.Finished;
 		static bool initialized;
-		public static bool isShowing { get { return false; } }
+		public static bool isShowing;
 
 		public static void Initialize (string gameId, bool testMode) { initialized = true; }
 		public static bool IsReady (string zone) { return initialized && nextResult != null; }

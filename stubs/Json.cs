@@ -13,8 +13,8 @@ namespace JsonService {
 			case JsonValueKind.Array: return e.EnumerateArray ().Select (Convert).ToList ();
 			case JsonValueKind.String: return e.GetString ();
 			case JsonValueKind.Number: return e.TryGetInt64 (out long l) ? (object)l : e.GetDouble ();
-			case JsonValueKind.True: return true;
-			case JsonValueKind.False: return false;
+			case JsonValueKind.True:
+			case JsonValueKind.False: return e.GetBoolean ();
 			default: return null;
 			}
 		}

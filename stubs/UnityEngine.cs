@@ -16,7 +16,7 @@ namespace UnityEngine {
 	}
 
 	public class GameObject : Object {
-		static List<GameObject> all = new List<GameObject> ();
+		internal static List<GameObject> all = new List<GameObject> ();
 		List<Component> components = new List<Component> ();
 		public Transform transform;
 		public bool activeSelf { get; private set; } = true;
@@ -48,9 +48,6 @@ namespace UnityEngine {
 				method?.Invoke (component, null);
 			}
 		}
-		internal static GameObject FindChild (Transform parent, string name) {
-			return all.Find (o => o.transform.parent == parent && o.name == name);
-		}
 	}
 
 	public class Component : Object {
@@ -78,7 +75,7 @@ namespace UnityEngine {
 		public void Rotate (float x, float y, float z) {
 			eulerAngles = new Vector3 (eulerAngles.x + x, eulerAngles.y + y, eulerAngles.z + z);
 		}
-		public Transform FindChild (string name) { return GameObject.FindChild (this, name)?.transform; }
+		public Transform FindChild (string name) { return GameObject.all.Find (o => o.transform.parent == this && o.name == name)?.transform; }
 	}
 
 	public struct Vector2 {
@@ -103,7 +100,6 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		// The fingers down now; the example and the tests put them there.
 		public static List<Touch> touches = new List<Touch> ();
 		public static int touchCount { get { return touches.Count; } }
 
@@ -172,7 +168,7 @@ namespace UnityEngine {
 	public class TextAsset : Object {}
 
 	public static class Resources {
-		// The project ships no Resources, so none is found.
+		// The project ships no Resources.
 		public static Object Load (string path) { return null; }
 	}
 
