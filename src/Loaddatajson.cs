@@ -7,8 +7,6 @@ using UnityEngine.UI;
 
 public class Loaddatajson : MonoBehaviour
 {   
-	string _getdata;
-	
 	private List<Listgame> Listlinkgame = new List<Listgame>();
 	
 	public List<object> socorelist;
@@ -17,10 +15,10 @@ public class Loaddatajson : MonoBehaviour
 	public string urladgame = "http://203.0.113.40/adgame.txt";
 	
 	private string jsondata;
-	private string urlimg;
+	private string urlgame;
 	private string urlicon;
 	
-	int valuechek;
+	int gameCount;
 	
 	void Start ()
 	{
@@ -29,10 +27,10 @@ public class Loaddatajson : MonoBehaviour
 	
 	public void ShowGameADS ()
 	{
-		int randoamd = UnityEngine.Random.Range (0, valuechek);
-		showads.transform.FindChild ("name").gameObject.GetComponent<Text> ().text = Listlinkgame [randoamd].Name;
-		urlimg = Listlinkgame [randoamd].Link;
-		urlicon = Listlinkgame [randoamd].Linkimg;
+		int randomIndex = UnityEngine.Random.Range (0, gameCount);
+		showads.transform.FindChild ("name").gameObject.GetComponent<Text> ().text = Listlinkgame [randomIndex].Name;
+		urlgame = Listlinkgame [randomIndex].Link;
+		urlicon = Listlinkgame [randomIndex].Linkimg;
 		StartCoroutine (Getimage());
 	}
 	
@@ -50,7 +48,7 @@ public class Loaddatajson : MonoBehaviour
 	
 	public void ClicAds ()
 	{
-		Application.OpenURL (urlimg);
+		Application.OpenURL (urlgame);
 	}
 	
 	IEnumerator Getimage ()
@@ -63,18 +61,14 @@ public class Loaddatajson : MonoBehaviour
 	void LoadJson ()
 	{
 		Listlinkgame.Clear ();
-		// Pull back the JSON file and convert it to a string.
-		TextAsset file = Resources.Load ("jsondata") as TextAsset;
-		_getdata = jsondata;
-		Dictionary<string, object> dictionary = Json.Deserialize (_getdata) as Dictionary<string, object>;
-		Dictionary<string, object> json = (Dictionary<string, object>)dictionary ["moregame"];
-		Dictionary<string, object> json2 = (Dictionary<string, object>)dictionary ["amount"];
-		Dictionary<string, object> json3 = (Dictionary<string, object>)json ["1"];
-		valuechek = int.Parse (json2 ["number"].ToString ());
-		for (int i = 1; i <= valuechek; i++) {
-			Dictionary<string, object> json4 = (Dictionary<string, object>)json [i.ToString ()];
-			Listgame _data = new Listgame (json4 ["name"].ToString (), json4 ["link"].ToString (), json4 ["icon"].ToString ());
-			Listlinkgame.Add (_data);
+		Dictionary<string, object> dictionary = Json.Deserialize (jsondata) as Dictionary<string, object>;
+		Dictionary<string, object> moregame = (Dictionary<string, object>)dictionary ["moregame"];
+		Dictionary<string, object> amount = (Dictionary<string, object>)dictionary ["amount"];
+		gameCount = int.Parse (amount ["number"].ToString ());
+		for (int i = 1; i <= gameCount; i++) {
+			Dictionary<string, object> item = (Dictionary<string, object>)moregame [i.ToString ()];
+			Listgame game = new Listgame (item ["name"].ToString (), item ["link"].ToString (), item ["icon"].ToString ());
+			Listlinkgame.Add (game);
 		}
 		ShowGameADS ();
 	}
@@ -86,8 +80,8 @@ public class Loaddatajson : MonoBehaviour
 		if (w.error != null) {
 			Debug.Log ("Error .. " + w.error);        
 		} else {
-			jsondata = w.text.ToString ();
-			Debug.Log ("Found ... ==>" + w.text.ToString () + "<==");
+			jsondata = w.text;
+			Debug.Log ("Found ... ==>" + w.text + "<==");
 			LoadJson ();
 		}
 	}

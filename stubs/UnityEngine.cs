@@ -165,13 +165,6 @@ namespace UnityEngine {
 		public static int Range (int min, int max) { return random.Next (min, max); }
 	}
 
-	public class TextAsset : Object {}
-
-	public static class Resources {
-		// The project ships no Resources.
-		public static Object Load (string path) { return null; }
-	}
-
 	public class Texture2D : Object {
 		public int width, height;
 	}
